@@ -29,10 +29,10 @@ namespace wwtcustomsetup
 			if (File.Exists(dllPath))
 			{
 				// The Framework64 path registers the component for 64-bit COM callers.
-				string netPath = @"C:\Windows\Microsoft.NET\Framework64\v4.0.30319\RegAsm.exe";
+				string regAsmPath = @"C:\Windows\Microsoft.NET\Framework64\v4.0.30319\RegAsm.exe";
 
 				ProcessStartInfo info = new ProcessStartInfo();
-				info.FileName = netPath;
+				info.FileName = regAsmPath;
 				// The path is quoted because the install folder may contain spaces.
 				info.Arguments = @"/tlb """ + dllPath + @"""";
 
